@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class BOBpaint : MonoBehaviour
+{
+    bool b = true;
+    Transform xyz;
+    SpriteRenderer a;
+    public Renderer rend;
+    public Transform target;
+    public AudioSource sound;
+    int i;
+
+    void Start()
+    {
+        xyz = GetComponent<Transform>();
+        a = GetComponent<SpriteRenderer>();
+        rend = GetComponent<Renderer>();
+        sound = GetComponent<AudioSource>();
+        target = GameObject.FindWithTag("Player").transform;
+        rend.enabled = false;
+        i = 0;
+    }
+
+    /// <summary>
+    /// Reveals the painting and plays its sound while "e" is held within one unit of the player
+    /// horizontally and the player is above y -3.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (Input.GetKey("e") && xyz.position.x < target.position.x + 1 && xyz.position.x > target.position.x - 1 && target.position.y > -3)
+        {
+            // Play restarts the clip on every physics step the key stays held.
+            sound.Play();
+            rend.enabled = true;
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class Script_ennemie : MonoBehaviour
+{
+    public Animator animator;
+    Transform xyz;
+    public Transform target;
+    public int u = 10;
+    public Renderer rend;
+    System.Random random = new System.Random();
+    SpriteRenderer a;
+    public AudioSource sound;
+    public int PV;
+    public bool boss;
+
+    void Start()
+    {
+        xyz = GetComponent<Transform>();
+        a = GetComponent<SpriteRenderer>();
+        rend = GetComponent<Renderer>();
+        rend.enabled = true;
+        sound = GetComponent<AudioSource>();
+        target = GameObject.FindWithTag("Player").transform;
+    }
+
+    void FixedUpdate()
+    {
+        animator.SetFloat("Move", 0);
+        animator.SetBool("Punch", false);
+        animator.SetBool("Kick", false);
+        animator.SetBool("Cross", false);
+
+        // Out of horizontal range it walks; within one unit it stays put and only attacks.
+        if (xyz.position.x > target.position.x + 1 || xyz.position.x < target.position.x - 1)
+        {
+            u = 1;
+        }
+        else
+        {
+            // Each physics step has a 3 in 100 chance of an attack: 4 kicks, 7 punches, 18
+            // crosses.
+            int number = random.Next(0, 100);
+            switch (number)
+            {
+                case 4:
+                    if(boss)
+                    {
+                        sound.Play();
+                    }
+                    animator.SetBool("Kick", true);
+                    // Returning here skips the health check and damage below, so an enemy within
+                    // one unit of the player neither takes hits nor dies.
+                    return;
+                case 7:
+                    if (boss)
+                    {
+                        sound.Play();
+                    }
+                    animator.SetBool("Punch", true);
+                    return;
+                case 18:
+                    if (boss)
+                    {
+                        sound.Play();
+                    }
+                    animator.SetBool("Cross", true);
+                    return;
+                default:
+                    animator.SetFloat("Move", 0);
+                    return;
+            }
+        }
+        // Both the x checks can pass in the same step, whenever the enemy is within 0.5 of the
+        // target, so the moves cancel and the sprite ends unflipped.
+        if (xyz.position.x > target.position.x - 0.5)
+        {
+            xyz.position = new Vector3(xyz.position.x - 0.02f, xyz.position.y, xyz.position.z);
+            animator.SetFloat("Move", 1);
+            a.flipX = true;
+        }
+        if (xyz.position.x < target.position.x + 0.5)
+        {
+            xyz.position = new Vector3(xyz.position.x + 0.02f, xyz.position.y, xyz.position.z);
+            animator.SetFloat("Move", 1);
+            a.flipX = false;
+        }
+        // Aims for a band between 0.2 below and 0.36 above the player's y; inside it both steps
+        // apply and cancel.
+        if (xyz.position.y > target.position.y - 0.2)
+        {
+            xyz.position = new Vector3(xyz.position.x, xyz.position.y - 0.02f, xyz.position.z);
+            animator.SetFloat("Move", 1);
+        }
+        if (xyz.position.y < target.position.y + 0.36)
+        {
+            xyz.position = new Vector3(xyz.position.x, xyz.position.y + 0.02f, xyz.position.z);
+            animator.SetFloat("Move", 1);
+        }
+        // Only exactly zero counts; a hidden enemy is not disabled, so its sound replays every
+        // step.
+        if (PV == 0)
+        {
+            rend.enabled = false;
+            sound.Play();
+            if (boss)
+            {
+                SceneManager.LoadScene("MainMenu");
+            }
+        }
+        if (Input.GetKey("space"))
+        {
+            // Damage is applied every step space is held, not once per swing.
+            if(xyz.position.x < target.position.x + 1.5 && xyz.position.x > target.position.x - 1.5)
+            {
+                PV -= 1;
+            }
+        }
+    }
+}
