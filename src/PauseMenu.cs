@@ -17,8 +17,8 @@ public class PauseMenu : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Escape toggles; the flag is static, so it persists across scene loads unless Resume or
-        // Pause resets it.
+        // Escape toggles; the flag is static, so it persists across scene loads: Resume, Pause and
+        // LoadMenu set it.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (GameIsPaused)
@@ -52,6 +52,7 @@ public class PauseMenu : MonoBehaviour
     {
         // Restores time first; otherwise the loaded menu would start frozen.
         Time.timeScale = 1f;
+        GameIsPaused = false;
         SceneManager.LoadScene("MainMenu");
     }
 

@@ -30,7 +30,8 @@ public class Script_ennemie : MonoBehaviour
         animator.SetBool("Kick", false);
         animator.SetBool("Cross", false);
 
-        // Out of horizontal range it walks; within one unit it stays put and only attacks.
+        // Within one unit of the player it may attack first; either way it then walks toward the
+        // player, and can take damage and die, below.
         if (xyz.position.x > target.position.x + 1 || xyz.position.x < target.position.x - 1)
         {
             u = 1;
@@ -48,26 +49,24 @@ public class Script_ennemie : MonoBehaviour
                         sound.Play();
                     }
                     animator.SetBool("Kick", true);
-                    // Returning here skips the health check and damage below, so an enemy within
-                    // one unit of the player neither takes hits nor dies.
-                    return;
+                    break;
                 case 7:
                     if (boss)
                     {
                         sound.Play();
                     }
                     animator.SetBool("Punch", true);
-                    return;
+                    break;
                 case 18:
                     if (boss)
                     {
                         sound.Play();
                     }
                     animator.SetBool("Cross", true);
-                    return;
+                    break;
                 default:
                     animator.SetFloat("Move", 0);
-                    return;
+                    break;
             }
         }
         // Both the x checks can pass in the same step, whenever the enemy is within 0.5 of the
