@@ -132,8 +132,11 @@ public static class Host
 
     static List<MonoBehaviour> Scripts() => GameObject.scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
-    static void Call(MonoBehaviour script, string name) =>
-        script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, null);
+    static void Call(MonoBehaviour script, string name)
+    {
+        if (script.enabled)
+            script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, null);
+    }
 
     /// <summary>The scene, the time scale, and what the scripts change on each object.</summary>
     public static string State()

@@ -29,8 +29,11 @@ public class BOBpaint : MonoBehaviour
     {
         if (Input.GetKey("e") && xyz.position.x < target.position.x + 1 && xyz.position.x > target.position.x - 1 && target.position.y > -3)
         {
-            // Play restarts the clip on every physics step the key stays held.
-            sound.Play();
+            // Play starts the clip only when it is not already playing, not on every physics step.
+            if (!sound.isPlaying)
+            {
+                sound.Play();
+            }
             rend.enabled = true;
         }
     }

@@ -95,11 +95,12 @@ public class Script_ennemie : MonoBehaviour
             xyz.position = new Vector3(xyz.position.x, xyz.position.y + 0.02f, xyz.position.z);
             animator.SetFloat("Move", 1);
         }
-        // Only exactly zero counts; a hidden enemy is not disabled, so its sound replays every
-        // step.
+        // At zero the enemy is hidden and this script disabled, so it stops moving and attacking
+        // and its sound plays once.
         if (PV == 0)
         {
             rend.enabled = false;
+            enabled = false;
             sound.Play();
             if (boss)
             {

@@ -14,7 +14,11 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
-    public class MonoBehaviour : Component { }
+    public class MonoBehaviour : Component
+    {
+        /// <summary>A disabled script gets no Start, FixedUpdate or Update from the start.</summary>
+        public bool enabled = true;
+    }
 
     public class Transform : Component
     {

@@ -95,6 +95,9 @@ public class GameTests
             Assert.False(enemy.rend.enabled);
             Assert.True(enemy.sound.isPlaying);
             Assert.Equal(boss ? "MainMenu" : "Game_base", Host.scene);
+            var beatenAt = enemy.transform.position;
+            Host.Run(50, "d");
+            Assert.Equal(beatenAt, enemy.transform.position);
         }
     }
 
