@@ -4,7 +4,7 @@ public class BOBpaint : MonoBehaviour
 {
     bool b = true;
     Transform xyz;
-    SpriteRenderer a;
+    SpriteRenderer spriteRenderer;
     public Renderer rend;
     public Transform target;
     public AudioSource sound;
@@ -13,7 +13,7 @@ public class BOBpaint : MonoBehaviour
     void Start()
     {
         xyz = GetComponent<Transform>();
-        a = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
         rend = GetComponent<Renderer>();
         sound = GetComponent<AudioSource>();
         target = GameObject.FindWithTag("Player").transform;

@@ -4,7 +4,7 @@ public class PaintScript : MonoBehaviour
 {
     bool b = true;
     Transform xyz;
-    SpriteRenderer a;
+    SpriteRenderer spriteRenderer;
     public SpriteRenderer BOB;
     public Renderer rend;
     int i;
@@ -12,7 +12,7 @@ public class PaintScript : MonoBehaviour
     void Start()
     {
         xyz = GetComponent<Transform>();
-        a = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
         rend = GetComponent<Renderer>();
         rend.enabled = true;
         i = 0;
