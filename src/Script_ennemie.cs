@@ -8,7 +8,7 @@ public class Script_ennemie : MonoBehaviour
     public int u = 10;
     public Renderer rend;
     System.Random random = new System.Random();
-    SpriteRenderer a;
+    SpriteRenderer spriteRenderer;
     public AudioSource sound;
     public int PV;
     public bool boss;
@@ -16,7 +16,7 @@ public class Script_ennemie : MonoBehaviour
     void Start()
     {
         xyz = GetComponent<Transform>();
-        a = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
         rend = GetComponent<Renderer>();
         rend.enabled = true;
         sound = GetComponent<AudioSource>();
@@ -38,8 +38,8 @@ public class Script_ennemie : MonoBehaviour
         }
         else
         {
-            // Each physics step has a 3 in 100 chance of an attack: 4 kicks, 7 punches, 18
-            // crosses.
+            // Each physics step has a 3 in 100 chance of an attack: a roll of 4 kicks, 7 punches
+            // and 18 crosses.
             int number = random.Next(0, 100);
             switch (number)
             {
@@ -75,13 +75,13 @@ public class Script_ennemie : MonoBehaviour
         {
             xyz.position = new Vector3(xyz.position.x - 0.02f, xyz.position.y, xyz.position.z);
             animator.SetFloat("Move", 1);
-            a.flipX = true;
+            spriteRenderer.flipX = true;
         }
         if (xyz.position.x < target.position.x + 0.5)
         {
             xyz.position = new Vector3(xyz.position.x + 0.02f, xyz.position.y, xyz.position.z);
             animator.SetFloat("Move", 1);
-            a.flipX = false;
+            spriteRenderer.flipX = false;
         }
         // Aims for a band between 0.2 below and 0.36 above the player's y; inside it both steps
         // apply and cancel.
